@@ -853,7 +853,7 @@ namespace NKP01
             foreach (FileInfo fInfo in dirInfo.GetFiles())
             {
                 TreeNode nodeFile;      // ノード項目を宣言
-                nodeFile = new TreeNode(fInfo.ToString());       // ノード項目を追加
+                nodeFile = new TreeNode(fInfo.Name);       // ノード項目を追加
                 tn.Nodes.Add(nodeFile);
                 nodeFile.ImageIndex = 2;
                 nodeFile.SelectedImageIndex = 2;
@@ -879,7 +879,7 @@ namespace NKP01
                         foreach (FileInfo fInfo in dirCurrent.GetFiles())
                         {
                             TreeNode nodeFile;      // ノード項目を宣言
-                            nodeFile = new TreeNode(fInfo.ToString());       // ノード項目を追加
+                            nodeFile = new TreeNode(fInfo.Name);       // ノード項目を追加
                             nodeDir.Nodes.Add(nodeFile);
                             nodeFile.ImageIndex = 2;
                             nodeFile.SelectedImageIndex = 2;
