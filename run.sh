@@ -7,7 +7,7 @@ export MONO_IOMAP=all
 # 既定のプリンタが無ければ、CUPS に空のキューを作って既定にする
 if ! lpstat -d 2>/dev/null | grep -q ':'; then
     pgrep -x cupsd >/dev/null || cupsd
-    until lpstat -r 2>/dev/null | grep -q 'is running'; do sleep 0.2; done
+    for i in $(seq 50); do lpstat -r 2>/dev/null | grep -q 'is running' && break; sleep 0.2; done
     lpadmin -p NKP01 -E -v file:///dev/null
     lpadmin -d NKP01
 fi
