@@ -511,7 +511,8 @@ namespace NKP01
             try
             {
                 // With no node selected, SelectedNode is null. The NullReferenceException is
-                // caught below, and the method returns false without any message.
+                // caught below, and the method returns false without any message. Other errors,
+                // such as a report library that fails to load, are shown there.
                 string strSelPath = tvwFile.SelectedNode.FullPath.ToString();
 
                 //デフォルトのプリンター名を取得する（取得できない場合は、エラー処理を行う）
@@ -559,6 +560,11 @@ namespace NKP01
 
                 //処理を終了する
                 this.Cursor = Cursors.Default;
+                if (tvwFile.SelectedNode != null)
+                {
+                    MessageBox.Show(eMessage,
+                       AssemblyDescription + " エラーメッセージ", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                }
                 return (false);
 
             }
