@@ -180,7 +180,7 @@ namespace NKP01
                         {
                             #region[LZHファイル処理]
                             strArchiveFile = strFile;
-                            string arg_FileName = @"*.xcp";
+                            string strExportFileName = @"*.xcp";
                             int IntCode = 0;
                             string StrMsg = "";
 
@@ -194,7 +194,7 @@ namespace NKP01
 
                             // The result is never null; on any failure it is an empty array, so
                             // the Length check below is enough.
-                            StrFiles = Archiv_UnLzh(strArchiveFile, strTempFolder + @"\", arg_FileName, out IntCode, out StrMsg);
+                            StrFiles = Archiv_UnLzh(strArchiveFile, strTempFolder + @"\", strExportFileName, out IntCode, out StrMsg);
 
                             //指定されたファイル名でLZHファイルを解凍に失敗しても、XCPファイルがない場合もあるし、
                             //XCPファイルが含まれていない場合をあるので、エラーメッセージは、記載しない
