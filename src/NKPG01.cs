@@ -378,7 +378,7 @@ namespace NKP01
             var eMessage = "";
 
             IntPtr hWnd = IntPtr.Zero;
-            int dwSize = 0;
+            int intResult = 0;
 
             string strKaitou = @"";
 
@@ -394,10 +394,10 @@ namespace NKP01
             StringBuilder szOutput = new StringBuilder(256);
 
             // Unlhaを実行する
-            dwSize = Unlha(hWnd, strKaitou, szOutput, 256);
+            intResult = Unlha(hWnd, strKaitou, szOutput, 256);
 
             //戻りを返却
-            intCode = dwSize;
+            intCode = intResult;
             strMsg = szOutput.ToString();
 
             try
