@@ -798,29 +798,29 @@ namespace NKP01
 
 
             //ルートノード作成（介護印刷情報フォルダを表示する）
-            TreeNode tnOcrfiles;
+            TreeNode tnRoot;
             var eMessage = "";
 
             try
             {
                 //ルートノードとイメージ設定
-                tnOcrfiles = new TreeNode("介護印刷情報");
+                tnRoot = new TreeNode("介護印刷情報");
                 // Index 1 is the open-folder image and 0 the closed one (see imlSmallIcon key
                 // names); 2 marks a file.
-                tnOcrfiles.ImageIndex = 1;
-                tnOcrfiles.SelectedImageIndex = 1;
-                tvwFile.Nodes.Add(tnOcrfiles);
+                tnRoot.ImageIndex = 1;
+                tnRoot.SelectedImageIndex = 1;
+                tvwFile.Nodes.Add(tnRoot);
                 //---------------------------------------------------------
 
 
                 //--------------------------------------
                 // 展開(+)マーク追加用の空のノードを追加
                 //--------------------------------------
-                tnOcrfiles.Nodes.Add("dummy");
+                tnRoot.Nodes.Add("dummy");
                 //--------------------------------------
 
                 //ツリービューの表示
-                tnOcrfiles.ExpandAll();    // ノードを展開する。
+                tnRoot.ExpandAll();    // ノードを展開する。
                 return (true);
             }
             catch (System.Exception ex)
