@@ -450,8 +450,6 @@ namespace NKP01
                 // inside the archive come out readable.
                 options.Encoding = System.Text.Encoding.GetEncoding(932);    // Shift-JIS
 
-                Ionic.Zip.ReadOptions zipReadOption = options;
-
                 string strFullBaseDir = System.IO.Path.GetFullPath(strBaseDir);
                 // The trailing separator stops the StartsWith check below from accepting a sibling
                 // folder. Without it, a base of "C:\T\ab" would let "C:\T\abc\x.xcp" through.
@@ -460,7 +458,7 @@ namespace NKP01
                     strFullBaseDir = strFullBaseDir + System.IO.Path.DirectorySeparatorChar;
                 }
 
-                using (var zip = Ionic.Zip.ZipFile.Read(strPath, zipReadOption))
+                using (var zip = Ionic.Zip.ZipFile.Read(strPath, options))
                 {
                     foreach (var zipElement in zip)
                     {
@@ -529,7 +527,6 @@ namespace NKP01
                 // name. Joining it to the program folder therefore gives the real file path. This
                 // depends on the TreeView's default "\" path separator.
                 strSelPath = Path.Combine(strBaseDir, strSelPath);
-                string strExtension = Path.GetExtension(strSelPath).ToUpper();
                 // Only file nodes carry image index 2 (set in tvwFile_BeforeExpand). Folder nodes
                 // use 0 or 1, so selecting a folder does nothing and still returns true.
                 if (2 == tvwFile.SelectedNode.SelectedImageIndex)
